@@ -1,4 +1,5 @@
 #pragma warning disable 1591
+[assembly: global::Android.Runtime.ResourceDesignerAttribute("FlightInfo.Android.Obvino.Resource", IsApplication=true)]
 
 namespace FlightInfo.Android.Obvino {
 	
@@ -30,6 +31,9 @@ namespace FlightInfo.Android.Obvino {
 		///  Color resources
 		/// </summary>
 		public partial class Color {
+			
+			// aapt resource value: 0x7f070008
+			public const int flightMounting = 2131165192;
 			
 			// aapt resource value: 0x7f070006
 			public const int lightgraycolor = 2131165190;
@@ -87,11 +91,20 @@ namespace FlightInfo.Android.Obvino {
 			// aapt resource value: 0x7f020001
 			public const int airlinesnormal = 2130837505;
 			
+			// aapt resource value: 0x7f02001c
+			public const int alert_arrow_main_b = 2130837532;
+			
+			// aapt resource value: 0x7f02001d
+			public const int alert_arrow_main_g = 2130837533;
+			
 			// aapt resource value: 0x7f020002
 			public const int arrivalsactive = 2130837506;
 			
 			// aapt resource value: 0x7f020003
 			public const int arrivalsnormal = 2130837507;
+			
+			// aapt resource value: 0x7f02001e
+			public const int BusinessLogo = 2130837534;
 			
 			// aapt resource value: 0x7f020004
 			public const int call_icon = 2130837508;
@@ -128,6 +141,15 @@ namespace FlightInfo.Android.Obvino {
 			
 			// aapt resource value: 0x7f02000f
 			public const int InitialAirline = 2130837519;
+			
+			// aapt resource value: 0x7f02001f
+			public const int list_background = 2130837535;
+			
+			// aapt resource value: 0x7f020020
+			public const int list_background_lam = 2130837536;
+			
+			// aapt resource value: 0x7f020021
+			public const int noLogoBg = 2130837537;
 			
 			// aapt resource value: 0x7f020010
 			public const int offer1 = 2130837520;
@@ -232,6 +254,9 @@ namespace FlightInfo.Android.Obvino {
 			// aapt resource value: 0x7f080047
 			public const int buttonOffer = 2131230791;
 			
+			// aapt resource value: 0x7f080052
+			public const int containerLayout = 2131230802;
+			
 			// aapt resource value: 0x7f080023
 			public const int dateDetailsTextView = 2131230755;
 			
@@ -313,8 +338,38 @@ namespace FlightInfo.Android.Obvino {
 			// aapt resource value: 0x7f080049
 			public const int from_offer_static = 2131230793;
 			
+			// aapt resource value: 0x7f080053
+			public const int imgAirlineLogo = 2131230803;
+			
+			// aapt resource value: 0x7f080054
+			public const int imgAlertIcon = 2131230804;
+			
+			// aapt resource value: 0x7f080055
+			public const int imgEmailIcon = 2131230805;
+			
+			// aapt resource value: 0x7f080056
+			public const int imgFacebookIcom = 2131230806;
+			
+			// aapt resource value: 0x7f080057
+			public const int imgFlyLink = 2131230807;
+			
+			// aapt resource value: 0x7f080058
+			public const int imgSmsIcon = 2131230808;
+			
+			// aapt resource value: 0x7f080059
+			public const int imgTwitterIcon = 2131230809;
+			
 			// aapt resource value: 0x7f080039
 			public const int infoEmailText = 2131230777;
+			
+			// aapt resource value: 0x7f08005a
+			public const int ivCall = 2131230810;
+			
+			// aapt resource value: 0x7f08005b
+			public const int ivLogo = 2131230811;
+			
+			// aapt resource value: 0x7f08005c
+			public const int ivWeb = 2131230812;
 			
 			// aapt resource value: 0x7f080040
 			public const int linearLayout2 = 2131230784;
@@ -346,6 +401,9 @@ namespace FlightInfo.Android.Obvino {
 			// aapt resource value: 0x7f080036
 			public const int progressBarMore = 2131230774;
 			
+			// aapt resource value: 0x7f08005d
+			public const int progressMore = 2131230813;
+			
 			// aapt resource value: 0x7f08002a
 			public const int schedule_detail_static = 2131230762;
 			
@@ -376,8 +434,14 @@ namespace FlightInfo.Android.Obvino {
 			// aapt resource value: 0x7f080015
 			public const int status_header_dept = 2131230741;
 			
+			// aapt resource value: 0x7f08005e
+			public const int swTick = 2131230814;
+			
 			// aapt resource value: 0x7f08001f
 			public const int swipe1 = 2131230751;
+			
+			// aapt resource value: 0x7f08005f
+			public const int swipeRefreshLayoutD = 2131230815;
 			
 			// aapt resource value: 0x7f080041
 			public const int textView1 = 2131230785;
@@ -399,6 +463,102 @@ namespace FlightInfo.Android.Obvino {
 			
 			// aapt resource value: 0x7f08004d
 			public const int to_offer_static = 2131230797;
+			
+			// aapt resource value: 0x7f080060
+			public const int tvAirline = 2131230816;
+			
+			// aapt resource value: 0x7f080061
+			public const int tvAirlineName = 2131230817;
+			
+			// aapt resource value: 0x7f080062
+			public const int tvArrivalStatus = 2131230818;
+			
+			// aapt resource value: 0x7f080063
+			public const int tvBGHeadline = 2131230819;
+			
+			// aapt resource value: 0x7f080064
+			public const int tvDateCreated = 2131230820;
+			
+			// aapt resource value: 0x7f080065
+			public const int tvDepartsFrom = 2131230821;
+			
+			// aapt resource value: 0x7f080066
+			public const int tvDepartureStatus = 2131230822;
+			
+			// aapt resource value: 0x7f080067
+			public const int tvDestination = 2131230823;
+			
+			// aapt resource value: 0x7f080068
+			public const int tvDestinationTextView = 2131230824;
+			
+			// aapt resource value: 0x7f080069
+			public const int tvDetailsEstimated = 2131230825;
+			
+			// aapt resource value: 0x7f08006a
+			public const int tvDetailsSchedule = 2131230826;
+			
+			// aapt resource value: 0x7f08006b
+			public const int tvDetailsTo = 2131230827;
+			
+			// aapt resource value: 0x7f08006c
+			public const int tvEsTime = 2131230828;
+			
+			// aapt resource value: 0x7f08006d
+			public const int tvFlightNumber = 2131230829;
+			
+			// aapt resource value: 0x7f08006e
+			public const int tvFlightNumberHeadline = 2131230830;
+			
+			// aapt resource value: 0x7f08006f
+			public const int tvFlightNumberTextView = 2131230831;
+			
+			// aapt resource value: 0x7f080070
+			public const int tvFlightTime = 2131230832;
+			
+			// aapt resource value: 0x7f080071
+			public const int tvFromPRN = 2131230833;
+			
+			// aapt resource value: 0x7f080072
+			public const int tvHeadline = 2131230834;
+			
+			// aapt resource value: 0x7f080073
+			public const int tvHeadlineCounter = 2131230835;
+			
+			// aapt resource value: 0x7f080074
+			public const int tvHeadlineFrom = 2131230836;
+			
+			// aapt resource value: 0x7f080075
+			public const int tvHeadlineTo = 2131230837;
+			
+			// aapt resource value: 0x7f080076
+			public const int tvLandsAt = 2131230838;
+			
+			// aapt resource value: 0x7f080077
+			public const int tvOrigin = 2131230839;
+			
+			// aapt resource value: 0x7f080078
+			public const int tvPrice = 2131230840;
+			
+			// aapt resource value: 0x7f080079
+			public const int tvScheduledTime = 2131230841;
+			
+			// aapt resource value: 0x7f08007a
+			public const int tvStatus = 2131230842;
+			
+			// aapt resource value: 0x7f08007b
+			public const int tvStatusHeadline = 2131230843;
+			
+			// aapt resource value: 0x7f08007c
+			public const int tvStatusTextView = 2131230844;
+			
+			// aapt resource value: 0x7f08007d
+			public const int tvTimeCounter = 2131230845;
+			
+			// aapt resource value: 0x7f08007e
+			public const int tvTimeTextView = 2131230846;
+			
+			// aapt resource value: 0x7f08007f
+			public const int tvTo = 2131230847;
 			
 			// aapt resource value: 0x7f080018
 			public const int tv_destinaction_static = 2131230744;
@@ -434,17 +594,44 @@ namespace FlightInfo.Android.Obvino {
 			// aapt resource value: 0x7f030000
 			public const int AirlineItemLayout = 2130903040;
 			
+			// aapt resource value: 0x7f03000d
+			public const int Airlines = 2130903053;
+			
+			// aapt resource value: 0x7f03000e
+			public const int AirlinesItem = 2130903054;
+			
+			// aapt resource value: 0x7f03000f
+			public const int ArrivalItem = 2130903055;
+			
 			// aapt resource value: 0x7f030001
 			public const int ArrivalItemLayout = 2130903041;
 			
 			// aapt resource value: 0x7f030002
 			public const int ArrivallHeaderLayout = 2130903042;
 			
+			// aapt resource value: 0x7f030010
+			public const int Arrivals = 2130903056;
+			
+			// aapt resource value: 0x7f030011
+			public const int ArrivalsTitle = 2130903057;
+			
+			// aapt resource value: 0x7f030012
+			public const int DepartureFragment = 2130903058;
+			
 			// aapt resource value: 0x7f030003
 			public const int DepartureHeaderLayout = 2130903043;
 			
+			// aapt resource value: 0x7f030013
+			public const int DepartureItem = 2130903059;
+			
 			// aapt resource value: 0x7f030004
 			public const int DepartureItemLayout = 2130903044;
+			
+			// aapt resource value: 0x7f030014
+			public const int DepartureTitles = 2130903060;
+			
+			// aapt resource value: 0x7f030015
+			public const int DetailsListViewItem = 2130903061;
 			
 			// aapt resource value: 0x7f030005
 			public const int fragAirline = 2130903045;
@@ -469,6 +656,9 @@ namespace FlightInfo.Android.Obvino {
 			
 			// aapt resource value: 0x7f03000c
 			public const int OfferItemLayout = 2130903052;
+			
+			// aapt resource value: 0x7f030016
+			public const int OfferListItem = 2130903062;
 
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -483,8 +673,14 @@ namespace FlightInfo.Android.Obvino {
 			// aapt resource value: 0x7f040001
 			public const int ApplicationName = 2130968577;
 			
+			// aapt resource value: 0x7f040006
+			public const int DataServiceUrl = 2130968582;
+			
 			// aapt resource value: 0x7f040002
 			public const int NoInternetMessage = 2130968578;
+			
+			// aapt resource value: 0x7f040007
+			public const int No_Internet = 2130968583;
 			
 			// aapt resource value: 0x7f040005
 			public const int app_id = 2130968581;
@@ -494,6 +690,9 @@ namespace FlightInfo.Android.Obvino {
 			
 			// aapt resource value: 0x7f040000
 			public const int library_name = 2130968576;
+			
+			// aapt resource value: 0x7f040008
+			public const int noInternetConnectionText = 2130968584;
 			
 			// aapt resource value: 0x7f040004
 			public const int status_update = 2130968580;

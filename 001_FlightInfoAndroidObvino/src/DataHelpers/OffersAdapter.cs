@@ -21,6 +21,11 @@ namespace FlightInfo.Android.Obvino.DataHelpers
 
         readonly LayoutInflater _layoutInflater;
 
+        private class OfferViewHolder : Java.Lang.Object
+        {
+            public Offer Item { get; set; }
+        }
+
         #endregion
 
         #region Constructor
@@ -83,9 +88,31 @@ namespace FlightInfo.Android.Obvino.DataHelpers
 
         public override View GetView(int position, View convertView, ViewGroup parent)
         {
-            // Recycled rows keep their old click handlers and backgrounds, so every property below
-            // is set again for each position.
-            View view = convertView ?? _layoutInflater.Inflate(Resource.Layout.OfferListItem, parent, false);
+            // Recycled rows keep their backgrounds, so every property below is set again for each
+            // position; the link's click handler is subscribed once, when the row is made, and opens
+            // the offer that the row shows at the time of the tap.
+            View view = convertView;
+            if (view == null)
+            {
+                view = _layoutInflater.Inflate(Resource.Layout.OfferListItem, parent, false);
+                var holder = new OfferViewHolder();
+                view.Tag = holder;
+                view.FindViewById<ImageView>(Resource.Id.imgFlyLink).Click += (sender, args) =>
+                {
+                    try
+                    {
+                        // A missing or malformed UrlToVisit, or no browser, throws here and is only
+                        // logged.
+                        var webIntent = new Intent(Intent.ActionView, global::Android.Net.Uri.Parse(holder.Item.UrlToVisit));
+                        _layoutInflater.Context.StartActivity(webIntent);
+                    }
+                    catch(Exception e)
+                    {
+                        Log.Info("BD",e.Message);
+                    }
+
+                };
+            }
 
 
             var containerLayout = view.FindViewById<LinearLayout>(Resource.Id.containerLayout);
@@ -105,7 +132,6 @@ namespace FlightInfo.Android.Obvino.DataHelpers
 
             }
 
-            var offerLink = view.FindViewById<ImageView>(Resource.Id.imgFlyLink);
             var airlineName = view.FindViewById<TextView>(Resource.Id.tvAirlineName);
             var fromAirport = view.FindViewById<TextView>(Resource.Id.tvLandsAt);
             var toAirport = view.FindViewById<TextView>(Resource.Id.tvDepartsFrom);
@@ -138,25 +164,7 @@ namespace FlightInfo.Android.Obvino.DataHelpers
             fromAirport.Text = offer.From;
             toAirport.Text = offer.To;
             priceText.Text = offer.Price;
-        
-
-        // Adds a further handler every time a recycled view is bound, so one tap can open several
-        // earlier offers as well.
-        offerLink.Click += (sender, args) =>
-        {
-            try
-            {
-                // A missing or malformed UrlToVisit, or no browser, throws here and is only
-                // logged.
-                var webIntent = new Intent(Intent.ActionView, global::Android.Net.Uri.Parse(offer.UrlToVisit));
-                _layoutInflater.Context.StartActivity(webIntent);
-            }
-            catch(Exception e)
-            {
-                Log.Info("BD",e.Message);
-            }
-
-        };
+            ((OfferViewHolder)view.Tag).Item = offer;
 
 
         return view;

@@ -113,6 +113,8 @@ namespace Xamarin.Auth
             cancel.Click += (sender, e) => Close(authenticator, null);
         }
 
+        public override void OnBackPressed() => Close((Authenticator)Intent.Payload, null);
+
         void Close(Authenticator authenticator, Account account)
         {
             Finish();

@@ -70,7 +70,7 @@ namespace Android.Content.Res
 
 namespace Android.Graphics
 {
-    public enum TypefaceStyle { Normal = 0, Bold = 1, Italic = 2, BoldItalic = 3 }
+    public enum TypefaceStyle { Bold = 1 }
 
     public class Typeface : Java.Lang.Object
     {
@@ -118,7 +118,7 @@ namespace Android.Net
 
 namespace Android.Telephony
 {
-    public enum SimState { Unknown = 0, Absent = 1, PinRequired = 2, PukRequired = 3, NetworkLocked = 4, Ready = 5 }
+    public enum SimState { Absent = 1, Ready = 5 }
 
     public class TelephonyManager : Java.Lang.Object
     {

@@ -102,7 +102,7 @@ namespace Android.Widget
 {
     using Android.Views;
 
-    public enum ToastLength { Short = 0, Long = 1 }
+    public enum ToastLength { Long = 1 }
 
     public class LinearLayout : ViewGroup { }
     public class FrameLayout : ViewGroup { }

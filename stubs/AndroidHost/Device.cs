@@ -111,7 +111,7 @@ namespace AndroidHost
             {
                 var done = Interlocked.Read(ref _done);
                 Thread.Sleep(_queue.Count == 0 && _busy == 0 && _operations == 0 ? 100 : 10);
-                if (_queue.Count == 0 && _busy == 0 && _operations == 0 && done == Interlocked.Read(ref _done))
+                if (_queue.Count == 0 && _busy == 0 && _operations == 0 && ThreadPool.PendingWorkItemCount == 0 && done == Interlocked.Read(ref _done))
                     return;
             }
         }

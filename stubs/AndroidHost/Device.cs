@@ -159,7 +159,7 @@ namespace AndroidHost
 
         public void Refresh() => Run(() =>
         {
-            var swipe = Walk(Top?.ContentView).OfType<SwipeRefreshLayout>().First();
+            var swipe = Walk(Top?.ContentView).OfType<SwipeRefreshLayout>().FirstOrDefault() ?? throw new ArgumentException("no pull-to-refresh list on the screen");
             swipe.Refreshing = true;
             swipe.OnRefresh();
         });

@@ -27,21 +27,19 @@ namespace FlightInfo.Android.Obvino
             var view = inflater.Inflate(Resource.Layout.Arrivals, container, false);
             _theList = view.FindViewWithTag("lstArrivals") as ListView;
             _swipe = view.FindViewById<SwipeRefreshLayout>(Resource.Id.swTick);
-            // A pull only loads data when the list has no adapter yet, so it fills an empty list
-            // but never reloads one that is already filled.
+            // A pull loads the list again, whether it is empty or already filled.
             _swipe.Refresh += (sender, args) =>
             {
                 if (_myParent != null && _myParent.HasInternet())
                 {
-                    if (ListView.Adapter == null)
-                        GetData(view);
+                    GetData(view);
                     _swipe.Refreshing = false;
                 }
                 else
                 {
                     Toast.MakeText(view.Context, Resource.String.No_Internet, ToastLength.Long).Show();
-                    // Without a connection the spinner is left running instead of being stopped.
-                    _swipe.Refreshing = true;
+                    // The spinner is stopped, as a refreshing layout would ignore the next pull.
+                    _swipe.Refreshing = false;
                 }
             };
             _swipe.SetColorScheme(global::Android.Resource.Color.HoloBlueDark, global::Android.Resource.Color.HoloGreenDark, global::Android.Resource.Color.HoloOrangeDark, global::Android.Resource.Color.HoloRedDark);
@@ -59,7 +57,7 @@ namespace FlightInfo.Android.Obvino
             else
             {
                 Toast.MakeText(view.Context, Resource.String.No_Internet, ToastLength.Long).Show();
-                _swipe.Refreshing = true;
+                _swipe.Refreshing = false;
             }
 
             return view;

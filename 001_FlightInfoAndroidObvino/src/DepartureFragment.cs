@@ -51,26 +51,20 @@ namespace FlightInfo.Android.Obvino
             _swipe.SetColorScheme(global::Android.Resource.Color.HoloBlueDark, global::Android.Resource.Color.HoloGreenDark, global::Android.Resource.Color.HoloOrangeDark, global::Android.Resource.Color.HoloRedDark);
 
   
-            // Refreshing only loads data when no adapter is set yet; once loaded, pulling just
-            // stops the spinner.
+            // Refreshing loads the list again, whether it is empty or already filled.
             _swipe.Refresh += (sender, e) =>
             {
                 if (_myParent != null && _myParent.HasInternet())
                 {
-                    // Reads the ListFragment's ListView, not _theList.
-                    if (ListView.Adapter == null)
-                    {
-                        GetData(view);
-                    }
+                    GetData(view);
 
                     _swipe.Refreshing = false;
                 }
                 else
                 {
                     Toast.MakeText(view.Context, Resource.String.noInternetConnectionText, ToastLength.Long).Show();
-                    // With no connection the spinner is left running as the offline signal until a
-                    // refresh succeeds.
-                    _swipe.Refreshing = true;
+                    // The spinner is stopped, as a refreshing layout would ignore the next pull.
+                    _swipe.Refreshing = false;
                 }
                 
             };
@@ -89,7 +83,7 @@ namespace FlightInfo.Android.Obvino
             else
             {
                 Toast.MakeText(view.Context, Resource.String.noInternetConnectionText, ToastLength.Long).Show();
-                _swipe.Refreshing = true;
+                _swipe.Refreshing = false;
             }
             return view;
         }

@@ -37,6 +37,14 @@ namespace FlightInfo.Android.Obvino
         #region Constructors
 
         /// <summary>
+        /// Android uses this when it recreates the fragment; it carries no flight, so the view is
+        /// left blank.
+        /// </summary>
+        public DetailsFragment()
+        {
+        }
+
+        /// <summary>
         /// flightScreen decides the direction: Departures puts the home airport in From, anything
         /// else puts it in To.
         /// </summary>
@@ -186,8 +194,8 @@ namespace FlightInfo.Android.Obvino
                                                       hourMin[1],
                                                       hourMin[2].Split(new [] { '.' })[0]);
 
-                    // Activity is null once the fragment is detached, and the timer is never
-                    // stopped here, so a later tick would throw.
+                    // The timer is disposed with the view (OnDestroyView), before Activity turns
+                    // null on detach.
                     Activity.RunOnUiThread(() =>
                                           {
                                               countingText.Text = timeToDisplay;
@@ -209,6 +217,14 @@ namespace FlightInfo.Android.Obvino
                 facebookButton.Click += facebookButton_Click;
 
             return v;
+        }
+
+        public override void OnDestroyView()
+        {
+            // The countdown writes to this view, so it ends with it; a new view starts its own.
+            if (_timer != null)
+                _timer.Dispose();
+            base.OnDestroyView();
         }
 
         #endregion

@@ -67,6 +67,7 @@ namespace Android.App
 
         public virtual void OnAttach(Activity activity) { }
         public virtual void OnDetach() { }
+        public virtual void OnDestroyView() { }
         public virtual View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState) => null;
         public void StartActivity(Intent intent) => Activity.StartActivity(intent);
 
@@ -76,11 +77,19 @@ namespace Android.App
             OnAttach(activity);
         }
 
+        internal void DestroyView()
+        {
+            if (View == null)
+                return;
+            OnDestroyView();
+            View = null;
+        }
+
         internal void Detach()
         {
+            DestroyView();
             OnDetach();
             Activity = null;
-            View = null;
         }
     }
 
@@ -104,7 +113,11 @@ namespace Android.App
         internal void Commit(int container, Fragment fragment, bool addToBackStack)
         {
             _shown.TryGetValue(container, out var replaced);
-            if (addToBackStack) _backStack.Push((container, replaced));
+            if (addToBackStack)
+            {
+                _backStack.Push((container, replaced));
+                replaced?.DestroyView();
+            }
             else replaced?.Detach();
             Show(container, fragment);
         }

@@ -160,6 +160,8 @@ namespace AndroidHost
         public void Refresh() => Run(() =>
         {
             var swipe = Walk(Top?.ContentView).OfType<SwipeRefreshLayout>().FirstOrDefault() ?? throw new ArgumentException("no pull-to-refresh list on the screen");
+            if (swipe.Refreshing)
+                throw new ArgumentException("the list is refreshing and ignores the pull");
             swipe.Refreshing = true;
             swipe.OnRefresh();
         });

@@ -1,3 +1,4 @@
+using Android.Widget;
 using FlightInfo.Models;
 using Xunit;
 
@@ -15,10 +16,15 @@ public class DepartureTests
         Assert.Contains("[0] Flight  Destination  Time  Status", screen);
         Assert.Contains("[1] <http://localhost:8080/logo.png>  T1 100  FRANKFURT AM...  23:00  DELAYED", screen);
         Assert.Contains("[2] <BusinessLogo>  T1 200  VIENNA  00:00  CANCEL...", screen);
+
+        var list = device.View<ListView>(global::Android.Resource.Id.List);
+        var loaded = list.Adapter;
+        device.Refresh();
+        Assert.NotSame(loaded, list.Adapter);
     }
 
     [Fact]
-    public void NoNetwork_ToastsAndKeepsTheSpinnerUntilAPullWithNetworkLoads()
+    public void NoNetwork_ToastsAndStopsTheSpinnerSoAPullWithNetworkLoads()
     {
         using var device = App.Launch();
         device.NetworkOn = false;
@@ -26,10 +32,12 @@ public class DepartureTests
         var screen = device.Screen();
         Assert.Contains("* toast: No internet connection", screen);
         Assert.DoesNotContain("[0]", screen);
-        Assert.Contains("* pull spinner running", screen);
+        Assert.DoesNotContain("spinner", screen);
 
         device.Refresh();
-        Assert.Contains("* toast: No internet connection", device.Screen());
+        screen = device.Screen();
+        Assert.Contains("* toast: No internet connection", screen);
+        Assert.DoesNotContain("spinner", screen);
 
         device.NetworkOn = true;
         device.Refresh();

@@ -1,3 +1,4 @@
+using System.Runtime.ExceptionServices;
 using System.Text.RegularExpressions;
 using Android.App;
 using Android.Content;
@@ -14,7 +15,7 @@ public class DetailsTests
     const string Summary = "From: PRISHTINA\nTo: FRANKFURT AM MAIN\nScheduled: 23:00\nStatus: DELAYED";
 
     [Fact]
-    public void DepartureDetails_LeaveTheHomeAirportInRedAndCountDown()
+    public void DepartureDetails_LeaveTheHomeAirportInRedAndCountDownUntilBack()
     {
         using var device = App.Launch();
         device.Item(1);
@@ -29,6 +30,17 @@ public class DetailsTests
 
         device.Back();
         Assert.Contains("[1] <http://localhost:8080/logo.png>  T1 100", device.Screen());
+
+        var ticksAfterBack = 0;
+        EventHandler<FirstChanceExceptionEventArgs> count = (_, e) =>
+        {
+            if (e.Exception.TargetSite?.DeclaringType?.FullName?.StartsWith(typeof(DetailsFragment).FullName!) == true)
+                Interlocked.Increment(ref ticksAfterBack);
+        };
+        AppDomain.CurrentDomain.FirstChanceException += count;
+        Thread.Sleep(1200);
+        AppDomain.CurrentDomain.FirstChanceException -= count;
+        Assert.Equal(0, ticksAfterBack);
     }
 
     [Fact]

@@ -18,6 +18,11 @@ public class ListTests
         Assert.Contains("[0] Flight  Origin  Time  Status", screen);
         Assert.Contains("[1] <http://localhost:8080/logo.png>  T2 300  ZURICH  00:00  LANDED", screen);
 
+        var list = device.View<ListView>(global::Android.Resource.Id.List);
+        var loaded = list.Adapter;
+        device.Refresh();
+        Assert.NotSame(loaded, list.Adapter);
+
         device.Item(1);
         Assert.Contains("FROM  ZURICH", device.Screen());
     }
@@ -58,7 +63,7 @@ public class ListTests
     }
 
     [Fact]
-    public void NoNetwork_ListsToastInsteadOfLoading()
+    public void NoNetwork_ListsToastInsteadOfLoadingAndArrivalsLoadOnAPullWithNetwork()
     {
         using var device = App.Launch();
         device.NetworkOn = false;
@@ -69,5 +74,11 @@ public class ListTests
             Assert.Contains("* toast: No internet connection", screen);
             Assert.DoesNotContain("[0]", screen);
         }
+
+        device.Tap("buttonArriv");
+        device.Refresh();
+        device.NetworkOn = true;
+        device.Refresh();
+        Assert.Contains("[1] <http://localhost:8080/logo.png>  T2 300", device.Screen());
     }
 }

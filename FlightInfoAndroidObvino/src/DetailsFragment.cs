@@ -25,7 +25,7 @@ namespace FlightInfo.Android.Obvino
         /// <summary>
         /// The home airport; it is one end of every flight shown, whichever direction.
         /// </summary>
-        const string FromDestinationName = "PRISHTINA";
+        const string HomeAirportName = "PRISHTINA";
         private Timer _timer;
         readonly Flight _flight;
         private string _message;
@@ -51,7 +51,7 @@ namespace FlightInfo.Android.Obvino
         public DetailsFragment(FlightScreens flightScreen, Flight flight)
             {
             FlightScreen = flightScreen;
-            IsDepartureOrArrival = (flightScreen == FlightScreens.Departures);
+            IsDeparture = flightScreen == FlightScreens.Departures;
             // A null flight leaves _flight null; the view is then inflated but left blank.
             if (flight!=null)
               _flight = flight;
@@ -132,21 +132,21 @@ namespace FlightInfo.Android.Obvino
             // flight.
             _message = "";
 
-            if (IsDepartureOrArrival)
+            if (IsDeparture)
             {
-                destinationFrom.Text = FromDestinationName;
+                destinationFrom.Text = HomeAirportName;
                 destinationTo.Text = _flight.FromU;
                 countingHeadline.Text = "DEPARTING IN";
-                _message = _message + "From: "+FromDestinationName+"\n";
+                _message = _message + "From: "+HomeAirportName+"\n";
                 _message = _message + "To: "+ _flight.FromU;
             }
             else
             {
                 destinationFrom.Text = _flight.FromU;
-                destinationTo.Text = FromDestinationName;
+                destinationTo.Text = HomeAirportName;
                 countingHeadline.Text = "ARRIVING IN";
-                _message = _message + "From: " + (_flight.FromU) + "\n";
-                _message = _message + "To: "+FromDestinationName;
+                _message = _message + "From: " + _flight.FromU + "\n";
+                _message = _message + "To: "+HomeAirportName;
             }
 
             schedule.Text = _flight.Schedule;
@@ -229,7 +229,7 @@ namespace FlightInfo.Android.Obvino
 
         #endregion
         
-        private void facebookButton_Click(object sender, EventArgs ex)
+        private void facebookButton_Click(object sender, EventArgs e)
         {
             SocialShare.ShareToFacebook(Activity, _message, _moreProgressBar);
         }
@@ -272,7 +272,7 @@ namespace FlightInfo.Android.Obvino
 
         public FlightScreens FlightScreen { get; set; }
 
-        public bool IsDepartureOrArrival { get; set; }
+        public bool IsDeparture { get; set; }
 
         /// <summary>
         /// Twitter mode leaves out the times and status to keep the text short.
@@ -282,8 +282,8 @@ namespace FlightInfo.Android.Obvino
             var shareWithText = new StringBuilder();
             shareWithText.AppendLine("Flight: "+_flight.FlightNumber);
             shareWithText.AppendLine("Airline: "+_flight.Airline);
-            shareWithText.AppendLine("From: "+(IsDepartureOrArrival ? FromDestinationName : _flight.FromU));
-            shareWithText.AppendLine("To: "+(!IsDepartureOrArrival ? FromDestinationName : _flight.FromU));
+            shareWithText.AppendLine("From: "+(IsDeparture ? HomeAirportName : _flight.FromU));
+            shareWithText.AppendLine("To: "+(!IsDeparture ? HomeAirportName : _flight.FromU));
 
             if (!isForTwitter)
             {

@@ -47,13 +47,13 @@ namespace FlightInfo.Android.Obvino.DataHelpers
         {
             try
             {
-                var arrivals = await MainDataSource.Departures();
-                if (arrivals != null)
+                var departures = await MainDataSource.Departures();
+                if (departures != null)
                 {
                     // The null header entry goes in first so that index 0 always maps to the
                     // header row.
                     _departureList.Add(null);
-                    _departureList.AddRange(arrivals);
+                    _departureList.AddRange(departures);
                     NotifyDataSetChanged();
                 }
             }

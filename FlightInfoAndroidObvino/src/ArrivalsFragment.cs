@@ -68,8 +68,7 @@ namespace FlightInfo.Android.Obvino
         /// </summary>
         private void GetData(View view)
         {
-            var arrivalsAdapter = new ArrivalAdapter(view.Context);
-            _theList.Adapter = arrivalsAdapter;
+            _theList.Adapter = new ArrivalAdapter(view.Context);
         }
 
         /// <summary>

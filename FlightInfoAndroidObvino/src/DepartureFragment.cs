@@ -91,8 +91,7 @@ namespace FlightInfo.Android.Obvino
         private void GetData(View view)
         {
             // A new adapter is created each time; any list data already shown is replaced.
-            var adapter = new DepartureAdapter(view.Context);
-            _theList.Adapter = adapter;
+            _theList.Adapter = new DepartureAdapter(view.Context);
 
         }
 

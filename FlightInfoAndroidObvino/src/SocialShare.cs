@@ -47,7 +47,7 @@ namespace FlightInfo.Android.Obvino
 						return;
 					}
 
-					accessToken = e.Account.Properties ["access_token"].ToString (System.Globalization.CultureInfo.InvariantCulture);
+					accessToken = e.Account.Properties ["access_token"];
 					double secondsToExpire = Convert.ToDouble (e.Account.Properties ["expires_in"]);
 					// The expiry is stored as local time in invariant format, e.g. an expires_in
 					// of 3600 gives now plus one hour.
@@ -57,7 +57,7 @@ namespace FlightInfo.Android.Obvino
 					ISharedPreferencesEditor editor = prefs.Edit ();
 					editor.PutBoolean ("IsLoggedIn", true);
 					editor.PutString ("AccessToken", accessToken);
-					editor.PutString ("ExpiryDate", expiryDate.ToString (System.Globalization.CultureInfo.InvariantCulture));
+					editor.PutString ("ExpiryDate", expiryDate);
 					editor.Apply ();
 
 					PostInFb (accessToken, message, activity, moreProgressBar);

@@ -17,7 +17,7 @@ namespace FlightInfo.Android.Obvino
 
             // Blocks the UI thread for 2000 ms so the splash theme stays visible before
             // MainActivity starts.
-            System.Threading.Thread.Sleep((int)TimeSpan.FromSeconds(2).TotalMilliseconds);
+            System.Threading.Thread.Sleep(TimeSpan.FromSeconds(2));
 
             StartActivity(typeof(MainActivity));
         }

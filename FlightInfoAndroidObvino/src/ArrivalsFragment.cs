@@ -31,16 +31,11 @@ namespace FlightInfo.Android.Obvino
             _swipe.Refresh += (sender, args) =>
             {
                 if (_myParent != null && _myParent.HasInternet())
-                {
                     GetData(view);
-                    _swipe.Refreshing = false;
-                }
                 else
-                {
                     Toast.MakeText(view.Context, Resource.String.No_Internet, ToastLength.Long).Show();
-                    // The spinner is stopped, as a refreshing layout would ignore the next pull.
-                    _swipe.Refreshing = false;
-                }
+                // Either way the spinner is stopped, as a refreshing layout would ignore the next pull.
+                _swipe.Refreshing = false;
             };
             _swipe.SetColorScheme(global::Android.Resource.Color.HoloBlueDark, global::Android.Resource.Color.HoloGreenDark, global::Android.Resource.Color.HoloOrangeDark, global::Android.Resource.Color.HoloRedDark);
 
@@ -50,15 +45,10 @@ namespace FlightInfo.Android.Obvino
                 return view;
 
             if (_myParent != null && _myParent.HasInternet())
-            {
                 GetData(view);
-                _swipe.Refreshing = false;
-            }
             else
-            {
                 Toast.MakeText(view.Context, Resource.String.No_Internet, ToastLength.Long).Show();
-                _swipe.Refreshing = false;
-            }
+            _swipe.Refreshing = false;
 
             return view;
         }

@@ -55,17 +55,11 @@ namespace FlightInfo.Android.Obvino
             _swipe.Refresh += (sender, e) =>
             {
                 if (_myParent != null && _myParent.HasInternet())
-                {
                     GetData(view);
-
-                    _swipe.Refreshing = false;
-                }
                 else
-                {
                     Toast.MakeText(view.Context, Resource.String.noInternetConnectionText, ToastLength.Long).Show();
-                    // The spinner is stopped, as a refreshing layout would ignore the next pull.
-                    _swipe.Refreshing = false;
-                }
+                // Either way the spinner is stopped, as a refreshing layout would ignore the next pull.
+                _swipe.Refreshing = false;
                 
             };
 
@@ -76,15 +70,10 @@ namespace FlightInfo.Android.Obvino
             }
 
             if (_myParent != null && _myParent.HasInternet())
-            {
                 GetData(view);
-                _swipe.Refreshing = false;
-            }
             else
-            {
                 Toast.MakeText(view.Context, Resource.String.noInternetConnectionText, ToastLength.Long).Show();
-                _swipe.Refreshing = false;
-            }
+            _swipe.Refreshing = false;
             return view;
         }
 
